@@ -147,13 +147,13 @@ namespace Ruler
                 // to the other orientation.
                 if (ruler_type == RulerType.Horizontal)
                 {
-                    temp = Height;
+                    temp = Width;
                     Width = Height;
                     Height = temp;
                 }
                 else
                 {
-                    temp = Width;
+                    temp = Height;
                     Height = Width;
                     Width = temp;
                 }

@@ -16,8 +16,9 @@ namespace Velbenix
         public bool WasLimitExceeded;
         public ClippingHistory(string pathToApplication)
         {
-            // Assumes a Windows path separator; the folder sits beside the executable.
-            HistoryLocation = Path.GetDirectoryName(pathToApplication) + @"\History\";
+            // The folder sits beside the executable; the trailing separator lets file names be
+            // appended directly.
+            HistoryLocation = Path.Combine(Path.GetDirectoryName(pathToApplication), "History") + Path.DirectorySeparatorChar;
             if (!Directory.Exists(HistoryLocation))
             {
                 try

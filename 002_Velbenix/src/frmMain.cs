@@ -121,7 +121,7 @@ namespace Velbenix
             {
                 // The history folder sits beside the executable. A failure to create it, such as
                 // no write permission, is ignored here.
-                string history_folder = Path.GetDirectoryName(Application.ExecutablePath) + "\\History\\";
+                string history_folder = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "History");
                 if (!Directory.Exists(history_folder))
                 {
                     try { Directory.CreateDirectory(history_folder); }
@@ -598,7 +598,7 @@ namespace Velbenix
                                 // names exist, nothing is saved.
                                 for (int i = 1; i < 1000000; i++)
                                 {
-                                    string fileName = location + @"\scr0" + i.ToString() + GetResultExtensionFromSettings();
+                                    string fileName = Path.Combine(location, "scr0" + i.ToString() + GetResultExtensionFromSettings());
                                     if (!File.Exists(fileName))
                                     {
                                         clipImage.Save(fileName, GetImageFormatFromSettings());

@@ -353,8 +353,8 @@ namespace Velbenix
                 else
                 {
                     // The item text is taken as the file name inside SourceDir.
-                    string path = this.SourceDir.Text + "\\" +
-                        this.SourcePhotos.SelectedItems[0].Text;
+                    string path = Path.Combine(this.SourceDir.Text,
+                        this.SourcePhotos.SelectedItems[0].Text);
                     if (File.Exists(path))
                         this.PreviewImage = new Bitmap(path);
                 }
@@ -480,8 +480,8 @@ namespace Velbenix
                 // the UI thread. The list follows CheckedItems order so that ProgressChanged can
                 // map currImgIndex back to an item.
                 imageList = new String[totalImages];
-                destPath = DestDir.Text + "\\";
-                sourcePath = SourceDir.Text + "\\";
+                destPath = DestDir.Text + Path.DirectorySeparatorChar;
+                sourcePath = SourceDir.Text + Path.DirectorySeparatorChar;
 
                 for (int i = 0; i < this.SourcePhotos.CheckedItems.Count; i++)
                 {
@@ -571,7 +571,7 @@ namespace Velbenix
 
                     Grf.Dispose();
                     // The local destPath hides the field, and this.destPath is the folder with its
-                    // trailing backslash. The source extension is replaced, so a.png and a.jpg
+                    // trailing separator. The source extension is replaced, so a.png and a.jpg
                     // both become a.jpg when saving as JPEG, and the second one meets the
                     // overwrite prompt.
                     try

@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Velbenix.Tests
+{
+    /// <summary>
+    /// Drives forms the way a user would while a modal loop runs: ShowDialog and Application.Run
+    /// pump this thread's messages, so a WinForms timer ticks inside them. Each step waits until
+    /// an open, visible form of its type is there, then acts on it; steps run in order. Past the
+    /// time limit every open form is closed, so a test fails instead of hanging.
+    /// </summary>
+    internal sealed class UiDriver : IDisposable
+    {
+        private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> steps =
+            new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+        private readonly Timer timer = new Timer();
+        private readonly DateTime deadline;
+
+        public bool TimedOut { get; private set; }
+
+        public UiDriver(int seconds = 30)
+        {
+            deadline = DateTime.Now.AddSeconds(seconds);
+            timer.Interval = 100;
+            timer.Tick += timer_Tick;
+            timer.Start();
+        }
+
+        public int Pending
+        {
+            get { return steps.Count; }
+        }
+
+        public UiDriver When<T>(Action<T> action) where T : Form
+        {
+            steps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f => action((T)f)));
+            return this;
+        }
+
+        private void timer_Tick(object sender, EventArgs e)
+        {
+            if (DateTime.Now > deadline)
+            {
+                TimedOut = true;
+                timer.Stop();
+                for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
+                    Application.OpenForms[i].Close();
+                return;
+            }
+            if (steps.Count == 0)
+                return;
+            KeyValuePair<Func<Form, bool>, Action<Form>> step = steps.Peek();
+            foreach (Form form in Application.OpenForms)
+            {
+                if (form.Visible && step.Key(form))
+                {
+                    steps.Dequeue();
+                    timer.Stop();
+                    try { step.Value(form); }
+                    finally { if (!TimedOut) timer.Start(); }
+                    return;
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+    }
+}
