@@ -14,17 +14,15 @@ namespace Velbenix.Tests
     {
         private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> steps =
             new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
-        private readonly Timer timer = new Timer();
         private readonly DateTime deadline;
+        private Timer timer;
 
         public bool TimedOut { get; private set; }
 
         public UiDriver(int seconds = 30)
         {
             deadline = DateTime.Now.AddSeconds(seconds);
-            timer.Interval = 100;
-            timer.Tick += timer_Tick;
-            timer.Start();
+            startTimer();
         }
 
         public int Pending
@@ -36,6 +34,23 @@ namespace Velbenix.Tests
         {
             steps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f => action((T)f)));
             return this;
+        }
+
+        /// <summary>
+        /// A step that needs no form: it runs on the first tick after the steps before it.
+        /// </summary>
+        public UiDriver Then(Action action)
+        {
+            steps.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(null, f => action()));
+            return this;
+        }
+
+        private void startTimer()
+        {
+            timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += timer_Tick;
+            timer.Start();
         }
 
         private void timer_Tick(object sender, EventArgs e)
@@ -51,17 +66,31 @@ namespace Velbenix.Tests
             if (steps.Count == 0)
                 return;
             KeyValuePair<Func<Form, bool>, Action<Form>> step = steps.Peek();
+            if (step.Key == null)
+            {
+                run(step, null);
+                return;
+            }
             foreach (Form form in Application.OpenForms)
             {
                 if (form.Visible && step.Key(form))
                 {
-                    steps.Dequeue();
-                    timer.Stop();
-                    try { step.Value(form); }
-                    finally { if (!TimedOut) timer.Start(); }
+                    run(step, form);
                     return;
                 }
             }
+        }
+
+        private void run(KeyValuePair<Func<Form, bool>, Action<Form>> step, Form form)
+        {
+            // A timer does not tick again inside its own Tick, so a fresh one drives whatever
+            // modal dialog the step opens.
+            steps.Dequeue();
+            Timer current = timer;
+            current.Stop();
+            startTimer();
+            step.Value(form);
+            current.Dispose();
         }
 
         public void Dispose()
