@@ -48,6 +48,7 @@ namespace Velbenix
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "Screenshot";
             this.Deactivate += new System.EventHandler(this.frmScreenshot_Deactivate);
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.frmScreenshot_Paint_1);
