@@ -126,6 +126,9 @@ namespace Ruler
                         int dx = current.X - start.X;
                         Left += dx;
                         Width -= dx;
+                        // The dot moved by dx inside the control before its left edge followed,
+                        // so it goes back into the corner.
+                        dot.Left = 0;
                         Height = dot.Top + dot.Height;
                         break;
                     case SizeDotType.BottomRight:

@@ -712,6 +712,17 @@ namespace Velbenix
 
             TopMost = true;
             BringToFront();
+            bringToolsToFront();
+        }
+
+        /// <summary>
+        /// The zoom or colour window stays above the overlay that owns it, also after the
+        /// overlay is raised.
+        /// </summary>
+        private void bringToolsToFront()
+        {
+            foreach (Form tool in OwnedForms)
+                tool.BringToFront();
         }
 
         /// <summary>
@@ -722,6 +733,7 @@ namespace Velbenix
         {
             // Activate the form again to regain focus
             Activate();
+            bringToolsToFront();
         }
 
         private void screen_Paint(object sender, PaintEventArgs e)

@@ -30,8 +30,7 @@ namespace Velbenix
             this.btnCopyToClipboard.Visible = false;
             this.btnCopyToClipboard.Click += new System.EventHandler (this.btnCopyToClipboard_Click);
             // frmZoomArea
-            this.AutoScaleDimensions = new System.Drawing.SizeF (6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size (300, 300);
             this.Controls.Add (this.btnCopyToClipboard);
