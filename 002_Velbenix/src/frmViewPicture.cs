@@ -54,8 +54,10 @@ namespace Velbenix
 
         public frmViewPicture(ThumbnailListView thumbView)
         {
-            InitializeComponent();
+            // Set first: the layout at the end of InitializeComponent can raise Resize, which
+            // redraws from the list.
             this.thumbView = thumbView;
+            InitializeComponent();
         }
 
         public void RedrawImage()

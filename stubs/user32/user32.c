@@ -101,13 +101,18 @@ int GetWindowRect(void *hWnd, RECT *rect)
     return 1;
 }
 
+/* The focus window; while the focus follows the pointer (PointerRoot), the top-level window under
+   the pointer, which then gets the keys. */
 void *GetForegroundWindow(void)
 {
-    Window focus;
-    int revert;
+    Window focus, root, child;
+    int revert, rootX, rootY, x, y;
+    unsigned int mask;
     Display *d = getDisplay();
     if (d == NULL)
         return 0;
     XGetInputFocus(d, &focus, &revert);
+    if (focus == PointerRoot && XQueryPointer(d, DefaultRootWindow(d), &root, &child, &rootX, &rootY, &x, &y, &mask))
+        focus = child;
     return (void *)focus;
 }
