@@ -557,7 +557,8 @@ namespace Velbenix
 
                     if (Properties.Settings.Default.SaveToClipboard)
                     {
-                        Clipboard.SetImage(clipImage);
+                        // The clipboard gets its own copy: clipImage is disposed below.
+                        Clipboard.SetImage((Bitmap)clipImage.Clone());
                         MessageClippingDone(ClippingDoneMsgType.Clipboard);
                         // resultInHistory stops the same image being added to history twice when
                         // both clipboard and file output are on.

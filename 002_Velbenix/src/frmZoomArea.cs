@@ -20,6 +20,8 @@ namespace Velbenix
         public frmZoomArea ()
         {
             InitializeComponent ();
+            // Mono shrinks the designer's 300x300 client when the border goes; the zoom needs it whole.
+            this.ClientSize = new Size (300, 300);
 
             this.Cursor = Cursors.SizeAll;
         }

@@ -55,7 +55,7 @@ namespace Velbenix.Tests
         // window through frmMain and runs inWindow on it.
         private static void withHistory(int count, int limit, Action<frmMain, frmClippingHistory, UiDriver> inWindow)
         {
-            Settings.Default.Reset();
+            HostJobsTests.ResetSettings();
             Settings.Default.DisplayGuide = false;
             Settings.Default.TrayBaloonShow = false;
             Settings.Default.CloseAppWarning = false;

@@ -17,7 +17,7 @@ namespace Velbenix.Tests
         [Fact]
         public void Start_RunsAsTrialAfterGuideAndNotice()
         {
-            Settings.Default.Reset();
+            HostJobsTests.ResetSettings();
             bool trial = false, buyNow = false, hostVisible = true;
             using (UiDriver ui = new UiDriver())
             {

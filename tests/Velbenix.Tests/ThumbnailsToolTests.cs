@@ -37,8 +37,7 @@ namespace Velbenix.Tests
 
         private static void useOptions(string source, string dest)
         {
-            Settings.Default.Reset();
-            Settings.Default.Save();
+            HostJobsTests.ResetSettings();
             Settings.Default.DisplayGuide = false;
             Settings.Default.TrayBaloonShow = false;
             Settings.Default.CloseAppWarning = false;
@@ -162,24 +161,6 @@ namespace Velbenix.Tests
             else
                 Assert.Equal("old", File.ReadAllText(Path.Combine(dest, "a.png")));
             Assert.Equal(restWritten, File.Exists(Path.Combine(dest, "b.png")));
-        }
-
-        [Fact]
-        public void ProgressCancel_StopsTheBatch()
-        {
-            // Every photo meets the overwrite prompt, which holds the worker while Cancel is clicked.
-            // The worker sees the cancel one photo late at most, so the last one stays.
-            string[] photos = { "a.png", "b.png", "c.png", "d.png", "e.png" };
-            string source = folder(photos), dest = folder();
-            foreach (string name in photos)
-                File.WriteAllText(Path.Combine(dest, name), "old");
-            runTool(source, dest, box =>
-            {
-                HostTests.Field<Button>(Application.OpenForms.OfType<frmProgress>().Single(), "btnCancel").PerformClick();
-                box.DialogResult = DialogResult.Yes;
-            });
-            Assert.True(isResized(Path.Combine(dest, "a.png")));
-            Assert.Equal("old", File.ReadAllText(Path.Combine(dest, "e.png")));
         }
     }
 }

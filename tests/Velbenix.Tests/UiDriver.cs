@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace Velbenix.Tests
@@ -15,13 +16,17 @@ namespace Velbenix.Tests
         private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> steps =
             new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         private readonly DateTime deadline;
-        private Timer timer;
+        private readonly SynchronizationContext previousContext;
+        private System.Windows.Forms.Timer timer;
 
         public bool TimedOut { get; private set; }
 
         public UiDriver(int seconds = 30)
         {
             deadline = DateTime.Now.AddSeconds(seconds);
+            // As under Application.Run, background work reports back on this UI thread.
+            previousContext = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             startTimer();
         }
 
@@ -47,7 +52,7 @@ namespace Velbenix.Tests
 
         private void startTimer()
         {
-            timer = new Timer();
+            timer = new System.Windows.Forms.Timer();
             timer.Interval = 100;
             timer.Tick += timer_Tick;
             timer.Start();
@@ -86,7 +91,7 @@ namespace Velbenix.Tests
             // A timer does not tick again inside its own Tick, so a fresh one drives whatever
             // modal dialog the step opens.
             steps.Dequeue();
-            Timer current = timer;
+            System.Windows.Forms.Timer current = timer;
             current.Stop();
             startTimer();
             step.Value(form);
@@ -97,6 +102,7 @@ namespace Velbenix.Tests
         {
             timer.Stop();
             timer.Dispose();
+            SynchronizationContext.SetSynchronizationContext(previousContext);
         }
     }
 }
