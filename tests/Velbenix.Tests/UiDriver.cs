@@ -76,8 +76,10 @@ namespace Velbenix.Tests
                 run(step, null);
                 return;
             }
-            foreach (Form form in Application.OpenForms)
+            // Newest first, so a window an earlier test left open is not taken for this one.
+            for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
             {
+                Form form = Application.OpenForms[i];
                 if (form.Visible && step.Key(form))
                 {
                     run(step, form);
