@@ -20,7 +20,7 @@ namespace Velbenix.Tests
 
         private static void Call(object owner, string method, params object[] args)
         {
-            owner.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, args);
+            HostTests.Call(owner, method, args);
         }
 
         /// <summary>

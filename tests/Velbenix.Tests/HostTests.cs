@@ -14,6 +14,17 @@ namespace Velbenix.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(owner);
         }
 
+        /// <summary>
+        /// Calls a method of owner by name, also a private or protected one of a base class.
+        /// </summary>
+        internal static object Call(object owner, string name, params object[] args)
+        {
+            MethodInfo method = null;
+            for (Type t = owner.GetType(); method == null; t = t.BaseType)
+                method = t.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+            return method.Invoke(owner, args);
+        }
+
         [Fact]
         public void Start_RunsAsTrialAfterGuideAndNotice()
         {

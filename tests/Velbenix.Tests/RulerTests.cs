@@ -20,10 +20,7 @@ namespace Velbenix.Tests
 
         private static void Call(object target, string method, params object[] args)
         {
-            MethodInfo m = null;
-            for (Type t = target.GetType(); m == null; t = t.BaseType)
-                m = t.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-            m.Invoke(target, args);
+            HostTests.Call(target, method, args);
         }
 
         private static MouseEventArgs At(int x, int y)

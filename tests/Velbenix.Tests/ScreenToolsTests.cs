@@ -27,19 +27,15 @@ namespace Velbenix.Tests
             Defaults();
         }
 
-        private static object Call(object owner, string name, params object[] args)
-        {
-            return owner.GetType().GetMethod(name, Any).Invoke(owner, args);
-        }
 
         private static void Mouse(frmScreenshot f, string handler, int x, int y, MouseButtons button = MouseButtons.Left)
         {
-            Call(f, "frmScreenshot_" + handler, f, new MouseEventArgs(button, 1, x, y, 0));
+            HostTests.Call(f, "frmScreenshot_" + handler, f, new MouseEventArgs(button, 1, x, y, 0));
         }
 
         private static void Key(frmScreenshot f, Keys keys)
         {
-            Call(f, "frmScreenshot_KeyUp", f, new KeyEventArgs(keys));
+            HostTests.Call(f, "frmScreenshot_KeyUp", f, new KeyEventArgs(keys));
         }
 
         private static Settings Defaults()
@@ -103,7 +99,7 @@ namespace Velbenix.Tests
         {
             Image image = Clipboard.GetImage();
             if (image == null && Clipboard.ContainsImage())
-                image = (Image)Call(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Clipboard", Any).GetValue(null), "GetImage");
+                image = (Image)HostTests.Call(typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Clipboard", Any).GetValue(null), "GetImage");
             return image == null ? Size.Empty : image.Size;
         }
 
@@ -338,7 +334,7 @@ namespace Velbenix.Tests
         public void SelectionRectangle_SameWhicheverWayTheDragGoes(int sx, int sy, int cx, int cy, int x, int y, int w, int h)
         {
             using (frmScreenshot f = new frmScreenshot())
-                Assert.Equal(new Rectangle(x, y, w, h), Call(f, "getSelectionRectangle", new Point(sx, sy), new Point(cx, cy)));
+                Assert.Equal(new Rectangle(x, y, w, h), HostTests.Call(f, "getSelectionRectangle", new Point(sx, sy), new Point(cx, cy)));
         }
 
         [Theory]
@@ -368,7 +364,7 @@ namespace Velbenix.Tests
         public void ImageFormatFromFilename_FollowsTheLastExtension(string name, string format)
         {
             using (frmMain host = new frmMain())
-                Assert.Equal(typeof(ImageFormat).GetProperty(format).GetValue(null), Call(host, "GetImageFormatFromFilename", name));
+                Assert.Equal(typeof(ImageFormat).GetProperty(format).GetValue(null), HostTests.Call(host, "GetImageFormatFromFilename", name));
         }
 
         [Fact]
@@ -377,7 +373,7 @@ namespace Velbenix.Tests
             ClipperMode[] tools = { ClipperMode.Screenshot, ClipperMode.Magnify, ClipperMode.PickColor, ClipperMode.RulerTool, ClipperMode.SizeTool };
             using (frmMain host = new frmMain())
             {
-                Func<ClipperMode, bool> start = t => (bool)Call(host, "canToolBeExecuted", t);
+                Func<ClipperMode, bool> start = t => (bool)HostTests.Call(host, "canToolBeExecuted", t);
                 Assert.All(tools, t => Assert.True(start(t)));
                 Assert.All(tools, t => Assert.False(start(t)));
                 host.removeFromOpenTools(ClipperMode.Normal);
