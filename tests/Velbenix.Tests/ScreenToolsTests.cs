@@ -206,7 +206,7 @@ namespace Velbenix.Tests
             Fresh();
             Size clip = Size.Empty;
             Run(ui => Done(ui, size => clip = size), host => Assert.True(host.makeClipping(false, CaptureMode.Fullscreen)));
-            Assert.Equal(new Size(1024, 768), clip);
+            Assert.Equal(Screen.GetBounds(Point.Empty).Size, clip);
         }
 
         // makeClipping disposes its Bitmap, and Mono's X11 clipboard serves the object it was given
