@@ -123,7 +123,8 @@ namespace Ruler
 
         private void resizeTop_MouseLeave(object sender, EventArgs e)
         {
-            ((Panel)sender).Visible = false;
+            // Mono sends MouseLeave right after MouseEnter while the pointer is still inside the panel.
+            ((Panel)sender).Visible = ((Panel)sender).ClientRectangle.Contains(((Panel)sender).PointToClient(Control.MousePosition));
         }
 
         /// <summary>

@@ -420,7 +420,8 @@ namespace Ruler
 
         private void resizeRight_MouseLeave(object sender, EventArgs e)
         {
-            (sender as Panel).Visible = false;
+            // Mono sends MouseLeave right after MouseEnter while the pointer is still inside the panel.
+            (sender as Panel).Visible = (sender as Panel).ClientRectangle.Contains((sender as Panel).PointToClient(Control.MousePosition));
         }
 
         private void RulerControl_KeyDown(object sender, KeyEventArgs e)

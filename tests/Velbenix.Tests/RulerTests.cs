@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -166,6 +167,37 @@ namespace Velbenix.Tests
                 DragGrip(area, panel, dx, dy);
                 Assert.Equal(300, area.Right);
                 Assert.Equal(300, area.Bottom);
+            }
+        }
+
+        /// <summary>Moves the X pointer onto (x,y) of control, presses, moves by (dx,dy) and releases, as a user would.</summary>
+        private static void PointerDrag(Control control, int x, int y, int dx, int dy)
+        {
+            Point p = control.PointToScreen(new Point(x, y));
+            string args = string.Format("mousemove {0} {1} sleep 0.5 mousedown 1 sleep 0.2 mousemove {2} {3} sleep 0.2 mouseup 1 sleep 0.2", p.X, p.Y, p.X + dx, p.Y + dy);
+            using (Process xdotool = Process.Start(new ProcessStartInfo("xdotool", args) { UseShellExecute = false }))
+            {
+                while (!xdotool.WaitForExit(10))
+                    Application.DoEvents();
+            }
+            Application.DoEvents();
+        }
+
+        // The pointer shows a grip from the control's hot zone, and the first press on it resizes.
+        [Fact]
+        public void Grips_ResizeOnTheFirstGrab()
+        {
+            RulerControl ruler = NewRuler();
+            RectArea area = new RectArea { Bounds = new Rectangle(200, 300, 200, 200) };
+            using (Form form = Show(ruler))
+            {
+                form.Controls.Add(area);
+                Rectangle before = area.Bounds;
+                PointerDrag(ruler, 3, 25, -50, 0);
+                PointerDrag(area, 100, 5, 0, -40);
+                PointerDrag(area, 3, 100, -50, 0);
+                Assert.Equal(new Rectangle(50, 100, 579, 50), ruler.Bounds);
+                Assert.Equal(Rectangle.FromLTRB(before.Left - 50, before.Top - 40, before.Right, before.Bottom), area.Bounds);
             }
         }
 
