@@ -598,9 +598,11 @@ namespace Velbenix
                         if (File.Exists(destPath))
                         {
                             // ask if the user wants to overwrite...
-                            DialogResult res = MessageBox.Show("File \"" + destPath +
+                            // Mono: a MessageBox shown on the worker thread can hang, so the UI thread asks.
+                            DialogResult res = (DialogResult)this.Invoke(new Func<DialogResult>(() =>
+                                MessageBox.Show("File \"" + destPath +
                                     "\" already exists. Do you want to overwrite it?",
-                                    "File exists", MessageBoxButtons.YesNoCancel);
+                                    "File exists", MessageBoxButtons.YesNoCancel)));
                             // Yes deletes the old file before saving. No skips only this photo.
                             // Cancel stops the whole batch.
                             if (res == DialogResult.Yes)

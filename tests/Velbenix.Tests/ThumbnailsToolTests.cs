@@ -57,11 +57,12 @@ namespace Velbenix.Tests
             tool.Close();
         }
 
-        // Runs the tool on every photo in source; answer gets each "File exists" prompt, which the
-        // worker thread shows, from the UI thread.
-        private static void runTool(string source, string dest, Action<Form> answer)
+        // Runs the tool on every photo in source and answers each "File exists" prompt as a user
+        // does: xdotool clicks the box's button for answer through the X server.
+        private static void runTool(string source, string dest, DialogResult answer)
         {
             useOptions(source, dest);
+            Form answered = null;
             using (frmThumbnailsTool tool = new frmThumbnailsTool())
             using (UiDriver ui = new UiDriver())
             using (Timer prompts = new Timer { Interval = 50 })
@@ -70,8 +71,12 @@ namespace Velbenix.Tests
                 {
                     Form box = Application.OpenForms.Cast<Form>().ToArray()
                         .FirstOrDefault(f => f.Visible && f.Text == "File exists");
-                    if (box != null)
-                        answer(box);
+                    if (box == null || box == answered)
+                        return;
+                    answered = box;
+                    Button button = box.Controls.OfType<Button>().First(b => b.Text == answer.ToString());
+                    Point p = button.PointToScreen(new Point(button.Width / 2, button.Height / 2));
+                    System.Diagnostics.Process.Start("xdotool", "mousemove " + p.X + " " + p.Y + " click 1").WaitForExit();
                 };
                 prompts.Start();
                 ui.When<frmThumbnailsTool>(runAll);
@@ -155,7 +160,7 @@ namespace Velbenix.Tests
         {
             string source = folder("a.png", "b.png"), dest = folder();
             File.WriteAllText(Path.Combine(dest, "a.png"), "old");
-            runTool(source, dest, box => box.DialogResult = answer);
+            runTool(source, dest, answer);
             if (replaced)
                 Assert.True(isResized(Path.Combine(dest, "a.png")));
             else
