@@ -14,8 +14,9 @@ namespace Velbenix
 
         private System.Drawing.Bitmap PreviewImage = null;
         private bool isPAExpanded;
+        private Rectangle[] collapsedBounds;
         /// <summary>
-        /// The collapsed values equal the designer layout, so both must change together. Expanding
+        /// Collapsing restores the bounds the moved controls had when the form opened. Expanding
         /// shrinks the options group to its caption and moves the preview left over most of the
         /// photo list.
         /// </summary>
@@ -24,6 +25,10 @@ namespace Velbenix
             get { return isPAExpanded; }
             set
             {
+                Control[] moved = { this.btnResImg_ExpandCollapse, this.gbResImageOptions,
+                    this.lblPreviewImage, this.SourcePhotos, this.SelectAll, this.UnselectAll, this.Preview };
+                if (collapsedBounds == null)
+                    collapsedBounds = Array.ConvertAll(moved, c => c.Bounds);
                 isPAExpanded = value;
                 // update button...
                 this.btnResImg_ExpandCollapse.Text = isPAExpanded ?
@@ -44,6 +49,10 @@ namespace Velbenix
                 this.Preview.Height = isPAExpanded ? 327 : 233;
                 this.Preview.Left = isPAExpanded ? 212 : 501;
                 this.Preview.Width = isPAExpanded ? 617 : 328;
+                // Mono's wider default font auto-scales the form, so the design pixels above don't fit it.
+                if (!isPAExpanded)
+                    for (int i = 0; i < moved.Length; i++)
+                        moved[i].Bounds = collapsedBounds[i];
                 // Paint centers the size frame on the Preview size, so the control must repaint
                 // after resizing.
                 this.Preview.Refresh();
