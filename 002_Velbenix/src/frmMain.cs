@@ -1130,6 +1130,8 @@ namespace Velbenix
         {
             if (disposing && (components != null))
             {
+                // Mono's NotifyIcon(IContainer) does not join components, so the tray icon is disposed here.
+                trayIcon.Dispose();
                 components.Dispose();
             }
             base.Dispose(disposing);

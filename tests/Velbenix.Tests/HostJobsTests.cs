@@ -134,6 +134,8 @@ namespace Velbenix.Tests
                     Assert.Equal(0, ui.Pending);
                 }
                 Assert.Equal(yes, host.IsDisposed);
+                // A tray icon left undisposed crashes or stalls the exit under Mono.
+                Assert.Equal(yes, Field<NotifyIcon>(host, "trayIcon").Icon == null);
                 Settings.Default.Reload();
                 Assert.Equal(!yes, Settings.Default.CloseAppWarning);
             }
