@@ -120,8 +120,8 @@ namespace Velbenix
             this.Left = 0;
             this.Top = 0;
 
-            this.Width = Size.Width;
-            this.Height = Size.Height;
+            // Mono counts a dialog frame in Width/Height of a borderless form without an icon.
+            this.ClientSize = Size.Size;
         }
 
         public void zoomClearSelection()
@@ -706,7 +706,8 @@ namespace Velbenix
             if (captureMode == CaptureMode.Fullscreen)
             {
                 AreaSelected = true;
-                Area = getSelectionRectangle(new Point(0, 0), new Point(Width, Height));
+                // The client, not Width/Height: Mono counts a frame in them (see setSize).
+                Area = getSelectionRectangle(new Point(0, 0), new Point(ClientSize.Width, ClientSize.Height));
                 this.Close();
             }
 
