@@ -38,6 +38,9 @@ namespace Velbenix
             SelectionStarted = false;
             this.Opacity = 1.0;
             P.Focus ();
+            // Inside the overlay's ShowDialog, Mono hands a click on the button to this form.
+            if (btnCopyToClipboard.Bounds.Contains (e.Location))
+                btnCopyToClipboard.PerformClick ();
         }
         private void frmZoomArea_KeyUp (object sender, KeyEventArgs e)
         {

@@ -6,6 +6,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Ruler;
 using Velbenix.Properties;
@@ -36,6 +37,38 @@ namespace Velbenix.Tests
         private static void Key(frmScreenshot f, Keys keys)
         {
             HostTests.Call(f, "frmScreenshot_KeyUp", f, new KeyEventArgs(keys));
+        }
+
+        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);
+        [DllImport("libX11.so.6")] private static extern int XSendEvent(IntPtr display, IntPtr window, bool propagate, IntPtr mask, IntPtr xevent);
+        [DllImport("libX11.so.6")] private static extern int XWarpPointer(IntPtr display, IntPtr src, IntPtr dest, int srcX, int srcY, uint srcWidth, uint srcHeight, int x, int y);
+        [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
+
+        /// <summary>
+        /// Moves the X pointer to a point of a control's X window, then sends the given X events
+        /// there (4 ButtonPress, 5 ButtonRelease of the left button) as the X server reports a
+        /// user's; Mono routes them as it routes real ones.
+        /// </summary>
+        private static void XPointer(Control c, Point at, params int[] types)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero), xevent = Marshal.AllocHGlobal(192);
+            XWarpPointer(display, IntPtr.Zero, c.Handle, 0, 0, 0, 0, at.X, at.Y);
+            foreach (int type in types)
+            {
+                for (int i = 0; i < 192; i += 4)
+                    Marshal.WriteInt32(xevent, i, 0);
+                // XButtonEvent: type, window, x, y, button, same_screen
+                Marshal.WriteInt32(xevent, 0, type);
+                Marshal.WriteIntPtr(xevent, 32, c.Handle);
+                Marshal.WriteInt32(xevent, 64, at.X);
+                Marshal.WriteInt32(xevent, 68, at.Y);
+                Marshal.WriteInt32(xevent, 84, 1);
+                Marshal.WriteInt32(xevent, 88, 1);
+                // No event mask: the event goes to the client that made the window, Mono.
+                XSendEvent(display, c.Handle, false, IntPtr.Zero, xevent);
+            }
+            XCloseDisplay(display);
+            Marshal.FreeHGlobal(xevent);
         }
 
         private static Settings Defaults()
@@ -240,8 +273,11 @@ namespace Velbenix.Tests
                         Mouse(f, "MouseUp", 300, 300);
                         zoom = f.ZoomDimension;
                         place = z.Location;
-                        Key(f, Keys.C | Keys.Control);
-                    }), host => host.magnifyArea(false));
+                        // The pointer comes onto the button's place, which shows it, and clicks it.
+                        Button b = HostTests.Field<Button>(z, "btnCopyToClipboard");
+                        XPointer(z, b.Location + new Size(5, 5));
+                    })
+                    .When<frmZoomArea>(z => XPointer(HostTests.Field<Button>(z, "btnCopyToClipboard"), new Point(5, 5), 4, 5)), host => host.magnifyArea(false));
             Assert.Equal(new Size(150, 150), square);
             Assert.Equal(Color.Red.ToArgb(), inside.ToArgb());
             Assert.Equal(6, zoom);
@@ -264,7 +300,7 @@ namespace Velbenix.Tests
                     Mouse(f, "MouseUp", 540, 340);
                     Mouse(f, "MouseMove", 5, 700);
                     place = c.Location;
-                    Key(f, Keys.C | Keys.Control);
+                    XPointer(HostTests.Field<Button>(c, "btnCopyToClipboard"), new Point(5, 5), 4, 5);
                 }), host => host.pickColor(false));
             Assert.Equal("#123456", Clipboard.GetText());
             Settings.Default.Reload();
