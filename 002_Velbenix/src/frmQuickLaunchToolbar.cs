@@ -120,7 +120,7 @@ namespace Velbenix
             //Set initial form positioning
             this.Top = ptDestPos.Y;
             // Top is already final, so the slide is horizontal only. It starts 100 pixels in from
-            // the right edge of the primary screen and moves left to ptDestPos.X.
+            // the right edge of the primary screen and slides to ptDestPos.X.
             this.Left = Screen.PrimaryScreen.Bounds.Width - this.Width - 100;
 
             moveSpeed = 100;
@@ -155,10 +155,11 @@ namespace Velbenix
 
         private void displayTimer_Tick(object sender, EventArgs e)
         {
-            // If a full step would pass 0, the step is cut by the overshoot so Left lands on 0.
-            // For example, Left 50 and speed 80 give a step of 50.
-            if ((this.Left - moveSpeed) < 0)
-                moveSpeed -= Math.Abs(this.Left - moveSpeed);
+            // If a full step would pass ptDestPos.X, the step is cut by the overshoot so Left lands
+            // on it. For example, Left 50, speed 80 and destination 0 give a step of 50; a start
+            // already left of the destination gives a negative step, to the right.
+            if ((this.Left - moveSpeed) < ptDestPos.X)
+                moveSpeed -= Math.Abs(this.Left - moveSpeed - ptDestPos.X);
 
             this.Left -= moveSpeed;
             // The slide decelerates by 3 each tick, from 100 down to a floor of 10.

@@ -159,19 +159,26 @@ namespace Velbenix.Tests
             Assert.False(Settings.Default.DisplayGuide);
         }
 
-        [Fact]
-        public void Toolbar_WinSpaceShowsIt_ItsButtonsRunTheTools_CloseSlidesItOut()
+        // Near the right edge the slide starts left of the place the toolbar goes to.
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void Toolbar_WinSpaceShowsItAtTheCursor_ItsButtonsRunTheTools_CloseSlidesItOut(bool nearRightEdge)
         {
             ResetSettings();
             Settings.Default.LastClippingMode = "Window";
             frmMain host = StartHost();
             try
             {
+                Cursor.Position = new System.Drawing.Point(nearRightEdge ? Screen.PrimaryScreen.Bounds.Width - 10 : 100, 300);
                 Hotkey(host, MOD_WIN, Keys.Space);
                 Hotkey(host, MOD_WIN, Keys.Space);
                 frmQuickLaunchToolbar bar = host.OwnedForms.OfType<frmQuickLaunchToolbar>().Single();
                 Assert.True(bar.Visible);
                 Assert.Same(host, bar.parentForm);
+                for (DateTime end = DateTime.Now.AddSeconds(10); Field<Timer>(bar, "displayTimer").Enabled && DateTime.Now < end; )
+                    Application.DoEvents();
+                Assert.Equal(Field<System.Drawing.Point>(bar, "ptDestPos"), bar.Location);
 
                 bool generator = false;
                 string overlay = null;
