@@ -21,15 +21,19 @@ namespace Velbenix.Tests
 
         [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(IntPtr name);
         [DllImport("libX11.so.6")] private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+        [DllImport("libX11.so.6")] private static extern IntPtr XDefaultRootWindow(IntPtr display);
+        [DllImport("libX11.so.6")] private static extern int XWarpPointer(IntPtr display, IntPtr from, IntPtr to, int fromX, int fromY, uint fromWidth, uint fromHeight, int toX, int toY);
         [DllImport("libX11.so.6")] private static extern int XSync(IntPtr display, bool discard);
         [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
 
-        // Xvfb runs no window manager, so nothing brings a window to the front: this sets the X
-        // input focus (Zero: no window), which the user32 stand-in's GetForegroundWindow reports.
-        private static void setInputFocus(IntPtr window)
+        // Xvfb runs no window manager, so nothing brings a window to the front and the X input
+        // focus follows the pointer (PointerRoot). As a user would, this moves the pointer to a
+        // point on the screen; the user32 stand-in's GetForegroundWindow reports the window there.
+        private static void pointAt(Point screen)
         {
             IntPtr display = XOpenDisplay(IntPtr.Zero);
-            XSetInputFocus(display, window, 2, IntPtr.Zero);
+            XSetInputFocus(display, (IntPtr)1, 2, IntPtr.Zero);
+            XWarpPointer(display, IntPtr.Zero, XDefaultRootWindow(display), 0, 0, 0, 0, screen.X, screen.Y);
             XSync(display, false);
             XCloseDisplay(display);
         }
@@ -76,8 +80,11 @@ namespace Velbenix.Tests
                   .Then(() =>
                   {
                       frmClippingHistory window = host.OwnedForms.OfType<frmClippingHistory>().Single();
+                      Point pointer = Cursor.Position;
                       try { inWindow(host, window, ui); }
                       catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
+                      // the pointer goes back, so it rests over no window of a later test
+                      pointAt(pointer);
                       // under Mono closing the host leaves its owned windows open
                       window.Close();
                       host.Close();
@@ -101,7 +108,7 @@ namespace Velbenix.Tests
                     DateTime saved = File.GetLastWriteTime((string)item.Tag);
                     Assert.Equal(saved.ToShortDateString() + "\n" + saved.ToLongTimeString(), item.Text);
                 }
-                setInputFocus(window.Handle);
+                pointAt(window.PointToScreen(new Point(10, 10)));
                 string newest = save(host);
                 Assert.Equal(3, items(window).Count);
                 Assert.Equal(newest, items(window)[0].Tag);
@@ -113,7 +120,8 @@ namespace Velbenix.Tests
         {
             withHistory(2, 20, (host, window, ui) =>
             {
-                setInputFocus(IntPtr.Zero);
+                // the top-left corner of the screen, off the centred window
+                pointAt(Point.Empty);
                 save(host);
                 Assert.Equal(2, items(window).Count);
                 // Activated does not fire under Xvfb without a window manager, so it is delivered here.
@@ -128,7 +136,7 @@ namespace Velbenix.Tests
         {
             withHistory(0, 3, (host, window, ui) =>
             {
-                setInputFocus(window.Handle);
+                pointAt(window.PointToScreen(new Point(10, 10)));
                 string[] files = { save(host), save(host), save(host) };
                 Label limit = HostTests.Field<Label>(window, "lblLimitExceeded");
                 Assert.False(limit.Visible);

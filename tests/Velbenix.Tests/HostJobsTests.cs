@@ -261,6 +261,29 @@ namespace Velbenix.Tests
             Assert.Equal(Tuple.Create(tool, capture), overlay);
         }
 
+        [Fact]
+        public void WinC_PressedOnTheKeyboard_OpensTheClippingOverlay()
+        {
+            ResetSettings();
+            frmMain host = StartHost();
+            object overlay = null;
+            try
+            {
+                using (UiDriver ui = new UiDriver(10))
+                {
+                    ui.When<frmScreenshot>(f => { overlay = Tuple.Create(f.Mode, f.captureMode); f.Close(); });
+                    System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", "key super+c") { UseShellExecute = false }).WaitForExit();
+                    while (overlay == null && !ui.TimedOut)
+                        Application.DoEvents();
+                }
+            }
+            finally
+            {
+                StopHost(host);
+            }
+            Assert.Equal(Tuple.Create(ClipperMode.Screenshot, CaptureMode.Region), overlay);
+        }
+
         [Theory]
         [InlineData(MOD_WIN, Keys.C, 0x00430008)]
         [InlineData(MOD_WIN + MOD_CONTROL, Keys.C, 0x0043000A)]
