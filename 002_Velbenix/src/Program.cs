@@ -21,6 +21,8 @@ namespace Velbenix
             // Any exception escaping the app is swallowed, and the process exits quietly.
             try
             {
+                // Mono's X input method can crash (SIGSEGV in Xutf8LookupString) on a key press over a form, so it is off.
+                Environment.SetEnvironmentVariable("MONO_WINFORMS_XIM_STYLE", "disabled");
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 Application.Run(new frmMain());
