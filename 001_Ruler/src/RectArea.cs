@@ -130,7 +130,7 @@ namespace Ruler
         /// <summary>
         /// Shared by all four panels. Each panel is docked, so it moves with the edge it drags, and
         /// the cursor offset from ptStart is the step still to apply. Left and top shift the origin
-        /// and shrink by the same step so the far edge stays put.
+        /// and shrink by the same step, which stops at the minimum size, so the far edge stays put.
         /// </summary>
         private void resizeTop_MouseMove(object sender, MouseEventArgs e)
         {
@@ -145,14 +145,14 @@ namespace Ruler
             }
             if (sender == resizeLeft)
             {
-                int dx = e.X - ptStart.X;
+                int dx = Math.Min(e.X - ptStart.X, this.Width - this.MinimumSize.Width);
                 this.Left += dx;
                 this.Width -= dx;
                 return;
             }
             if (sender == resizeTop)
             {
-                int dy = e.Y - ptStart.Y;
+                int dy = Math.Min(e.Y - ptStart.Y, this.Height - this.MinimumSize.Height);
                 this.Top += dy;
                 this.Height -= dy;
                 return;

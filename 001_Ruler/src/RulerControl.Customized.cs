@@ -195,6 +195,11 @@ namespace Ruler
             int j = 0;
             int i = 0;
 
+            if (RulerBuffer != null)
+            {
+                RulerBuffer.Dispose();
+            }
+
             // The buffer spans the whole screen along the ruler's length, so stretching the ruler
             // reveals scale already drawn instead of needing a rebuild.
             if (RulerType == RulerType.Horizontal)
@@ -274,6 +279,10 @@ namespace Ruler
             }
 
             graphics_buffer.Dispose();
+            brush.Dispose();
+            pen1.Dispose();
+            font.Dispose();
+            brush_font.Dispose();
         }
 
         private void RulerControl_Paint(object sender, PaintEventArgs e)
@@ -282,14 +291,19 @@ namespace Ruler
 
             e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
 
+            Font font = new Font("Arial", 5);
+            SolidBrush brush = new SolidBrush(Color.FromArgb(10, 10, 10));
             if (RulerType == RulerType.Horizontal)
             {
-                e.Graphics.DrawString(string.Format("W: {0:D}", Width.ToString()), new Font("Arial", 5), new SolidBrush(Color.FromArgb(10, 10, 10)), new Point(5, Height - 12));
+                e.Graphics.DrawString(string.Format("W: {0:D}", Width.ToString()), font, brush, new Point(5, Height - 12));
             }
             else
             {
-                e.Graphics.DrawString(string.Format("H: {0:D}", Height.ToString()), new Font("Arial", 5), new SolidBrush(Color.FromArgb(10, 10, 10)), new Point(Width - 29, 10));
+                e.Graphics.DrawString(string.Format("H: {0:D}", Height.ToString()), font, brush, new Point(Width - 29, 10));
             }
+
+            font.Dispose();
+            brush.Dispose();
 
             e.Dispose();
         }
@@ -386,14 +400,15 @@ namespace Ruler
             else if (sender == resizeLeft)
             {
                 // Moving the left edge by diffX and shrinking Width by the same amount keeps the
-                // right edge fixed. For example, diffX = -5 gives Left - 5 and Width + 5.
-                int diffX = e.X - ptStart.X;
+                // right edge fixed; the step stops at the minimum width. For example, diffX = -5
+                // gives Left - 5 and Width + 5.
+                int diffX = Math.Min(e.X - ptStart.X, Width - MinimumSize.Width);
                 Left = Left + diffX;
                 Width = Width - diffX;
             }
             else if (sender == resizeTop)
             {
-                int diffY = e.Y - ptStart.Y;
+                int diffY = Math.Min(e.Y - ptStart.Y, Height - MinimumSize.Height);
                 Top = Top + diffY;
                 Height = Height - diffY;
             }
@@ -402,7 +417,7 @@ namespace Ruler
                 Height = Height + e.Y - ptStart.Y;
             }
 
-            Invalidate(new Rectangle(5, 5, 30, 30));
+            Invalidate();
             // Paints the parent's invalidated area at once, so the region the ruler just uncovered
             // does not lag behind the drag.
             Parent.Update();

@@ -51,16 +51,19 @@ namespace Ruler
             dTR.Cursor = Cursors.SizeNESW;
             dTR.MouseMove += new MouseEventHandler(DotMouseMove);
             dTR.MouseDown += new MouseEventHandler(DotMouseDown);
+            dTR.MouseUp += new MouseEventHandler(DotMouseUp);
 
             dBL = new SizeDot(SizeDotType.BottomLeft);
             dBL.Cursor = Cursors.SizeNESW;
             dBL.MouseMove += new MouseEventHandler(DotMouseMove);
             dBL.MouseDown += new MouseEventHandler(DotMouseDown);
+            dBL.MouseUp += new MouseEventHandler(DotMouseUp);
 
             dBR = new SizeDot(SizeDotType.BottomRight);
             dBR.Cursor = Cursors.SizeNWSE;
             dBR.MouseMove += new MouseEventHandler(DotMouseMove);
             dBR.MouseDown += new MouseEventHandler(DotMouseDown);
+            dBR.MouseUp += new MouseEventHandler(DotMouseUp);
 
             Controls.Add(dTL);
             Controls.Add(dTR);
@@ -118,6 +121,21 @@ namespace Ruler
                 SkipPos = dot.Type;
                 switch (dot.Type)
                 {
+                    case SizeDotType.TopLeft:
+                        // The dot moved inside the control by the cursor offset; the top-left
+                        // corner follows it while the right and bottom edges stay fixed.
+                        Left += dot.Left;
+                        Width -= dot.Left;
+                        Top += dot.Top;
+                        Height -= dot.Top;
+                        dot.Location = Point.Empty;
+                        break;
+                    case SizeDotType.TopRight:
+                        Top += dot.Top;
+                        Height -= dot.Top;
+                        dot.Top = 0;
+                        Width = dot.Left + dot.Width;
+                        break;
                     case SizeDotType.BottomLeft:
                         Point current = dot.PointToScreen(new Point(e.X, e.Y));
                         Point start = dot.PointToScreen(dot.ptStart);
@@ -162,6 +180,7 @@ namespace Ruler
                 SolidBrush fill = new SolidBrush(Color.FromArgb(110, 113, 194, 31));
                 pe.Graphics.FillRectangle(fill, bounds);
                 pe.Graphics.DrawRectangle(framePen, frame);
+                fill.Dispose();
             }
             else
             {
@@ -172,6 +191,8 @@ namespace Ruler
             // The guides sit 11 px beyond the dot size, 18 px from the top and left edges.
             pe.Graphics.DrawLine(arrowPen, 0, dTL.Height + 11, Width, dTL.Height + 11);
             pe.Graphics.DrawLine(arrowPen, dTL.Width + 11, 0, dTL.Width + 11, Height);
+            framePen.Dispose();
+            arrowPen.Dispose();
             base.OnPaint(pe);
         }
 

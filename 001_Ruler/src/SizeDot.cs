@@ -35,9 +35,13 @@ namespace Ruler
                 fill = new SolidBrush(Color.FromArgb(194, 229, 158));
             }
             pe.Graphics.FillRectangle(fill, new Rectangle(0, 0, Width, Height));
+            if (SelectionStarted)
+            {
+                fill.Dispose();
+            }
             // The outline is one pixel smaller than the size, since a 1 px outline would otherwise
             // fall past the right and bottom edges.
-            pe.Graphics.DrawRectangle(new Pen(Brushes.Black, 1f), new Rectangle(0, 0, Width - 1, Height - 1));
+            pe.Graphics.DrawRectangle(Pens.Black, new Rectangle(0, 0, Width - 1, Height - 1));
             base.OnPaint(pe);
         }
 

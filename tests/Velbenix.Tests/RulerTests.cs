@@ -239,6 +239,24 @@ namespace Velbenix.Tests
                 Assert.Equal(new Rectangle(80, 100, 250, 180), box.Bounds);
                 // The dragged dot stays in its corner, under the pointer.
                 Assert.Equal(new Point(0, box.Height - dot.Height), dot.Location);
+                // Once released, every dot follows its corner again.
+                box.Size = new Size(260, 190);
+                Assert.Equal(new Point(0, 183), dot.Location);
+            }
+        }
+
+        [Fact]
+        public void SizeControl_ResizesFromItsTopDots()
+        {
+            SizeControl box = new SizeControl { Bounds = new Rectangle(100, 100, 200, 150) };
+            using (Form form = Show(box))
+            {
+                SizeDot dot = DragDot(box, "dTL", -20, -10);
+                Assert.Equal(new Rectangle(80, 90, 220, 160), box.Bounds);
+                Assert.Equal(Point.Empty, dot.Location);
+                dot = DragDot(box, "dTR", 30, 10);
+                Assert.Equal(new Rectangle(80, 100, 250, 150), box.Bounds);
+                Assert.Equal(new Point(box.Width - dot.Width, 0), dot.Location);
             }
         }
     }
