@@ -96,22 +96,32 @@ namespace Velbenix
             string posString = String.Format ("X: {0:D}, Y: {1:D}", Cursor.Position.X, Cursor.Position.Y);
 
 
-            e.Graphics.FillRectangle (new SolidBrush (selColor), new Rectangle (0, 0, this.Width, this.Height - 57));
-            e.Graphics.FillRectangle (new SolidBrush (Color.White), rectBottom);
+            SolidBrush swatch = new SolidBrush (selColor);
+            Font hexFont = new Font ("Arial", 9, FontStyle.Bold);
+            e.Graphics.FillRectangle (swatch, new Rectangle (0, 0, this.Width, this.Height - 57));
+            e.Graphics.FillRectangle (Brushes.White, rectBottom);
 
-            e.Graphics.DrawString (getColorInHex (), new Font ("Arial", 9, FontStyle.Bold), drawBrush, new PointF (10, rectBottom.Top + 7));
+            e.Graphics.DrawString (getColorInHex (), hexFont, drawBrush, new PointF (10, rectBottom.Top + 7));
             e.Graphics.DrawString (rgbString, drawFont, drawBrush, new PointF (10, rectBottom.Top + 25));
             e.Graphics.DrawString (posString, drawFont, drawBrush, new PointF (10, rectBottom.Top + 37));
 
-            e.Graphics.DrawRectangle (new Pen (Color.FromArgb (100, 0, 0, 0), 1), new Rectangle (0, 0, this.Width - 1, this.Height - 1));
+            Pen border = new Pen (Color.FromArgb (100, 0, 0, 0), 1);
+            e.Graphics.DrawRectangle (border, new Rectangle (0, 0, this.Width - 1, this.Height - 1));
 
             if (fixed_color) {
-                e.Graphics.FillRectangle (new SolidBrush (fixedColor), new Rectangle (this.Width - 110, 10, 100, 50));
-                e.Graphics.DrawRectangle (new Pen (Color.White), new Rectangle (this.Width - 110, 10, 100, 50));
+                swatch.Color = fixedColor;
+                e.Graphics.FillRectangle (swatch, new Rectangle (this.Width - 110, 10, 100, 50));
+                e.Graphics.DrawRectangle (Pens.White, new Rectangle (this.Width - 110, 10, 100, 50));
                 string fixedColorHex = String.Format ("#{0:X2}{1:X2}{2:X2}", fixed_color_value.R, fixed_color_value.G, fixed_color_value.B);
 
-                e.Graphics.DrawString (fixedColorHex, new Font ("Arial", 9, FontStyle.Bold), drawBrush, new PointF (this.Width - 95, rectBottom.Top + 7));
+                e.Graphics.DrawString (fixedColorHex, hexFont, drawBrush, new PointF (this.Width - 95, rectBottom.Top + 7));
             }
+
+            drawFont.Dispose ();
+            drawBrush.Dispose ();
+            swatch.Dispose ();
+            hexFont.Dispose ();
+            border.Dispose ();
 
             e.Dispose ();
         }
@@ -129,10 +139,12 @@ namespace Velbenix
                 sel_color = fixed_color_value;
             }
 
-            // Clipboard errors are swallowed, so P still closes even when nothing was copied.
+            // A clipboard error leaves P open, so the colour can be copied again.
             try {
                 Clipboard.SetText (getColorInHex ());
-            } catch {}
+            } catch {
+                return;
+            }
 
             this.P.Close ();
         }

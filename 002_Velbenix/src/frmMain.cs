@@ -481,8 +481,9 @@ namespace Velbenix
         }
 
         /// <summary>
-        /// Returns false when the tool is already open, the folder picker is cancelled or the file
-        /// save throws. Returns true otherwise, including when no area is selected.
+        /// Returns false when the tool is already open, the folder picker is cancelled or the
+        /// clipping fails, which is shown to the user. Returns true otherwise, including when no
+        /// area is selected.
         /// </summary>
         public bool makeClipping(bool Delay, CaptureMode Mode)
         {
@@ -545,7 +546,7 @@ namespace Velbenix
                     bool resultInHistory = false;
 
                     Rectangle r = scrDisplayArea.Area;
-                    Bitmap clipImage = new Bitmap(r.Width, r.Height);
+                    Bitmap clipImage;
 
                     // r is in screen-image coordinates and must lie inside the image. Otherwise
                     // Clone throws, and the outer catch ends the clipping.
@@ -587,7 +588,9 @@ namespace Velbenix
                                     // Cancelling the folder picker abandons the clipping with no
                                     // file or history entry. Any clipboard copy has already been
                                     // made.
+                                    clipImage.Dispose();
                                     scr.ScreenImage.Dispose();
+                                    scrDisplayArea.Dispose();
                                     return false;
                                 }
                             }
@@ -613,8 +616,12 @@ namespace Velbenix
                                     }
                                 }
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
+                                clipImage.Dispose();
+                                scr.ScreenImage.Dispose();
+                                scrDisplayArea.Dispose();
+                                MessageBox.Show("The clipping could not be saved in " + location + ".\n" + ex.Message, "Screen Clipping", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return false;
                             }
                         }
@@ -627,8 +634,18 @@ namespace Velbenix
                     
                     scrDisplayArea.Dispose();
                 }
+                else
+                {
+                    // Nothing was selected, so the screenshot and the overlay are released here.
+                    scr.ScreenImage.Dispose();
+                    scrDisplayArea.Dispose();
+                }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                MessageBox.Show("The clipping could not be completed.\n" + ex.Message, "Screen Clipping", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
             
             return true;
         }

@@ -198,7 +198,7 @@ namespace Velbenix
 
         public void frmScreenshot_MouseMove(object sender, MouseEventArgs e)
         {
-            Graphics.FromHwnd(this.Handle);
+            Graphics.FromHwnd(this.Handle).Dispose();
 
             if (Mode == ClipperMode.Normal)
             {
@@ -788,9 +788,17 @@ namespace Velbenix
                                 TextRenderer.MeasureText(sCoords, fnt).Width - 10,
                                 TextRenderer.MeasureText(sCoords, fnt).Height,
                                 2);
+                            Pen tipBorder = new Pen(Color.FromArgb(247, 239, 196));
+                            SolidBrush tipText = new SolidBrush(Color.FromArgb(20, 20, 20));
                             e.Graphics.FillPath(bckgroundColor, tipBackground);
-                            e.Graphics.DrawPath(new Pen(Color.FromArgb(247, 239, 196)), tipBackground);
-                            e.Graphics.DrawString(sCoords, fnt, new Pen(Color.FromArgb(20, 20, 20)).Brush, ptMouseCoords.X + 7, ptMouseCoords.Y + 7);
+                            e.Graphics.DrawPath(tipBorder, tipBackground);
+                            e.Graphics.DrawString(sCoords, fnt, tipText, ptMouseCoords.X + 7, ptMouseCoords.Y + 7);
+                            cursorLine.Dispose();
+                            fnt.Dispose();
+                            bckgroundColor.Dispose();
+                            tipBackground.Dispose();
+                            tipBorder.Dispose();
+                            tipText.Dispose();
 
                             // Show full-screen fades
                             if (SelectionStarted)
@@ -904,7 +912,9 @@ namespace Velbenix
 
                 if (zoomArea != null)
                 {
-                    // Create a background image for the zoom window
+                    // Create a background image for the zoom window, releasing the previous one
+                    if (zoomArea.zoomResult != null)
+                        zoomArea.zoomResult.Dispose();
                     zoomArea.zoomResult = new Bitmap(selRect.Width, selRect.Height);
 
                     // Perform the zoom effect!
@@ -971,6 +981,7 @@ namespace Velbenix
                 gr.Dispose();
 
                 e.Graphics.DrawImageUnscaled(bg, e.ClipRectangle.Location);
+                bg.Dispose();
             }
         }
     }

@@ -292,7 +292,7 @@ namespace Velbenix
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 
             // draw dimensions...
-            Pen p = new Pen(new SolidBrush(Color.FromArgb(150, 48, 137, 37)));
+            Pen p = new Pen(Color.FromArgb(150, 48, 137, 37));
             // The extra pixel makes the outline enclose exactly DestWidth x DestHeight pixels,
             // because DrawRectangle draws one pixel wider and taller than its size.
             Rectangle bounds = new Rectangle(0, 0, Convert.ToInt32(this.DestWidth.Value + 1),
@@ -304,7 +304,7 @@ namespace Velbenix
             if (!this.ImagePreview)
             {
                 // display cross...
-                Pen p2 = new Pen(new SolidBrush(Color.FromArgb(70, 48, 137, 37)));
+                Pen p2 = new Pen(Color.FromArgb(70, 48, 137, 37));
                 g.DrawLine(p2, bounds.Left, bounds.Top, bounds.Right, bounds.Bottom);
                 g.DrawLine(p2, bounds.Left, bounds.Bottom, bounds.Right, bounds.Top);
 
@@ -313,12 +313,16 @@ namespace Velbenix
 
                 string inst = "Select a photo in the list from the left\nto see how it will look after resize.";
 
-                g.FillRectangle(new SolidBrush(Color.FromArgb(180, Color.White)),
+                SolidBrush instBackground = new SolidBrush(Color.FromArgb(180, Color.White));
+                g.FillRectangle(instBackground,
                     new Rectangle(5, 5,
                         TextRenderer.MeasureText(inst, fnt).Width + 10,
                         TextRenderer.MeasureText(inst, fnt).Height + 10));
 
                 g.DrawString(inst, fnt, Brushes.Gray, 10, 10);
+                instBackground.Dispose();
+                fnt.Dispose();
+                p2.Dispose();
             }
             else if (PreviewImage != null)
             {
@@ -340,6 +344,8 @@ namespace Velbenix
             // The minus one keeps the right and bottom edges inside the control.
             g.DrawRectangle(p3, new Rectangle(0, 0, this.Preview.Width - 1,
                 this.Preview.Height - 1));
+            p3.Dispose();
+            p.Dispose();
         }
 
         private void btnResImg_ExpandCollapse_Click(object sender, System.EventArgs e)
@@ -364,6 +370,10 @@ namespace Velbenix
                     // The item text is taken as the file name inside SourceDir.
                     string path = Path.Combine(this.SourceDir.Text,
                         this.SourcePhotos.SelectedItems[0].Text);
+                    // The previous photo is released first, so a missing file shows none.
+                    if (this.PreviewImage != null)
+                        this.PreviewImage.Dispose();
+                    this.PreviewImage = null;
                     if (File.Exists(path))
                         this.PreviewImage = new Bitmap(path);
                 }
@@ -519,9 +529,10 @@ namespace Velbenix
         {
             for (int i = 0; i < totalImages; i++)
             {
-                // currImgIndex is updated only after the report, so the percentage lags one image
-                // behind. With 4 images the reports are 25, 25, 50, 75.
-                Worker.ReportProgress((currImgIndex + 1) * 100 / totalImages);
+                Bitmap Image = null;
+                // The report counts the image about to be resized, so with 4 images it is 25,
+                // 50, 75, 100.
+                Worker.ReportProgress((i + 1) * 100 / totalImages);
                 this.currImgIndex = i;
 
                 // The dialog's cancel request reaches this flag only through ProgressChanged,
@@ -537,11 +548,11 @@ namespace Velbenix
                 try
                 {
                     // bitmaps...
-                    Bitmap Image = new Bitmap(sourcePath + imageList[i]);
+                    Image = new Bitmap(sourcePath + imageList[i]);
                     decimal[] size = this.scaleSize(Image.Width, Image.Height, maxWidth, maxHeight, this.resizeProportionally);
 
                     // A zero side from scaleSize makes this constructor throw, and the outer catch
-                    // then skips the photo.
+                    // then releases the source and skips the photo.
                     Bitmap destImage = new Bitmap(Convert.ToInt32(size[0]), Convert.ToInt32(size[1]));
                     Graphics Grf = Graphics.FromImage(destImage);
                     Grf.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
@@ -623,12 +634,14 @@ namespace Velbenix
                             else if (res == DialogResult.No)
                             {
                                 // move on to the next image...
+                                destImage.Dispose();
                                 continue;
                             }
                             else
                             {
                                 // cancel the rest of the process...
                                 this.CancellingWork = true;
+                                destImage.Dispose();
                                 break;
                             }
                         }
@@ -658,11 +671,19 @@ namespace Velbenix
                             }
                         }
                     }
-                    catch
-                    { }
+                    catch (System.Exception ex)
+                    {
+                        // Mono: a MessageBox shown on the worker thread can hang, so the UI thread tells.
+                        this.Invoke(new Action(() => MessageBox.Show("Photo \"" + imageList[i] +
+                            "\" could not be saved.\n" + ex.Message, "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Error)));
+                    }
                     destImage.Dispose();
                 }
-                catch (System.Exception ex) { }
+                catch (System.Exception ex)
+                {
+                    if (Image != null)
+                        Image.Dispose();
+                }
             }
         }
 

@@ -62,6 +62,9 @@ namespace Velbenix
 
         public void RedrawImage()
         {
+            // The previous thumbnail is released before a new one replaces it.
+            if (pbCurrent.Image != null)
+                pbCurrent.Image.Dispose();
             if (File.Exists(CurrentFileName))
             {
                 // The thumbnail is built at the picture box's current size, which is why Resize

@@ -104,10 +104,12 @@ namespace Velbenix
             drawZoom (g);
             g.Dispose ();
 
-            // Clipboard errors are swallowed, so P still closes even when nothing was copied.
+            // A clipboard error leaves P open, so the picture can be copied again.
             try {
                 Clipboard.SetImage (image);
-            } catch {}
+            } catch {
+                return;
+            }
 
             this.P.Close ();
         }

@@ -151,6 +151,12 @@ namespace Velbenix.Tests
             });
         }
 
+        private static bool Throws(Action action)
+        {
+            try { action(); return false; }
+            catch (ArgumentException) { return true; }
+        }
+
         private static string HistoryFolder
         {
             get { return Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "History"); }
@@ -252,12 +258,31 @@ namespace Velbenix.Tests
             Assert.True(Clipboard.ContainsImage());
         }
 
+        // Escape ends the clipping with nothing selected; the frozen screen and the overlay are released.
+        [Fact]
+        public void RegionClipping_CancelledReleasesTheOverlayAndItsScreenshot()
+        {
+            Fresh();
+            frmScreenshot overlay = null;
+            Bitmap screen = null;
+            Run(ui => ui.When<frmScreenshot>(f =>
+            {
+                overlay = f;
+                screen = (Bitmap)f.Screenshot;
+                Key(f, Keys.Escape);
+            }), host => Assert.True(host.makeClipping(false, CaptureMode.Region)));
+            Assert.False(overlay.AreaSelected);
+            Assert.True(overlay.IsDisposed);
+            Assert.Throws<ArgumentException>(() => screen.Width);
+        }
+
         [Fact]
         public void Magnify_ZoomsUnderCursor_ChangesRate_CopiesAndKeepsSettings()
         {
             Fresh();
             Size square = Size.Empty;
             Color inside = Color.Empty;
+            bool released = false;
             int zoom = 0;
             Point place = Point.Empty;
             using (Solid(new Rectangle(300, 300, 100, 100), Color.Red))
@@ -269,6 +294,10 @@ namespace Velbenix.Tests
                         HostTests.Field<PictureBox>(f, "screen").Refresh();
                         square = z.zoomResult.Size;
                         inside = z.zoomResult.GetPixel(100, 100);
+                        // Each repaint makes a new zoom picture and releases the one before.
+                        Bitmap first = z.zoomResult;
+                        HostTests.Field<PictureBox>(f, "screen").Refresh();
+                        released = !ReferenceEquals(first, z.zoomResult) && Throws(() => first.GetPixel(0, 0));
                         Key(f, Keys.Up);
                         Mouse(f, "MouseUp", 300, 300);
                         zoom = f.ZoomDimension;
@@ -280,6 +309,7 @@ namespace Velbenix.Tests
                     .When<frmZoomArea>(z => XPointer(HostTests.Field<Button>(z, "btnCopyToClipboard"), new Point(5, 5), 4, 5)), host => host.magnifyArea(false));
             Assert.Equal(new Size(150, 150), square);
             Assert.Equal(Color.Red.ToArgb(), inside.ToArgb());
+            Assert.True(released);
             Assert.Equal(6, zoom);
             Assert.Equal(new Size(300, 300), ClipboardImageSize());
             Settings.Default.Reload();
