@@ -151,12 +151,6 @@ namespace Velbenix.Tests
             });
         }
 
-        private static bool Throws(Action action)
-        {
-            try { action(); return false; }
-            catch (ArgumentException) { return true; }
-        }
-
         private static string HistoryFolder
         {
             get { return Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "History"); }
@@ -297,7 +291,7 @@ namespace Velbenix.Tests
                         // Each repaint makes a new zoom picture and releases the one before.
                         Bitmap first = z.zoomResult;
                         HostTests.Field<PictureBox>(f, "screen").Refresh();
-                        released = !ReferenceEquals(first, z.zoomResult) && Throws(() => first.GetPixel(0, 0));
+                        released = !ReferenceEquals(first, z.zoomResult) && Record.Exception(() => first.GetPixel(0, 0)) is ArgumentException;
                         Key(f, Keys.Up);
                         Mouse(f, "MouseUp", 300, 300);
                         zoom = f.ZoomDimension;
