@@ -552,7 +552,7 @@ namespace Velbenix
                     decimal[] size = this.scaleSize(Image.Width, Image.Height, maxWidth, maxHeight, this.resizeProportionally);
 
                     // A zero side from scaleSize makes this constructor throw, and the outer catch
-                    // then releases the source and skips the photo.
+                    // then releases the source, tells the user and skips the photo.
                     Bitmap destImage = new Bitmap(Convert.ToInt32(size[0]), Convert.ToInt32(size[1]));
                     Graphics Grf = Graphics.FromImage(destImage);
                     Grf.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
@@ -683,6 +683,8 @@ namespace Velbenix
                 {
                     if (Image != null)
                         Image.Dispose();
+                    this.Invoke(new Action(() => MessageBox.Show("Photo \"" + imageList[i] +
+                        "\" could not be resized.\n" + ex.Message, "Resize Error", MessageBoxButtons.OK, MessageBoxIcon.Error)));
                 }
             }
         }
