@@ -62,9 +62,7 @@ namespace Velbenix
 
         public void RedrawImage()
         {
-            // The previous thumbnail is released before a new one replaces it.
-            if (pbCurrent.Image != null)
-                pbCurrent.Image.Dispose();
+            Image previous = pbCurrent.Image;
             if (File.Exists(CurrentFileName))
             {
                 // The thumbnail is built at the picture box's current size, which is why Resize
@@ -75,6 +73,9 @@ namespace Velbenix
             {
                 pbCurrent.Image = null;
             }
+            // The previous thumbnail is released once a new one has replaced it.
+            if (previous != null)
+                previous.Dispose();
         }
 
         public frmViewPicture()
