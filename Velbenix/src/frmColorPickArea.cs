@@ -9,7 +9,7 @@ namespace Velbenix
         Color sel_color = Color.White;
         Color fixed_color_value = Color.White;
 
-        public frmScreenshot P;
+        public frmScreenshot parentForm;
 
         bool SelectionStarted;
         Point ptStart;
@@ -33,7 +33,7 @@ namespace Velbenix
         {
             SelectionStarted = false;
             this.Opacity = 1.0;
-            P.Focus ();
+            parentForm.Focus ();
             // Inside the overlay's ShowDialog, Mono hands a click on the button to this form.
             if (btnCopyToClipboard.Bounds.Contains (e.Location))
                 btnCopyToClipboard.PerformClick ();
@@ -41,7 +41,7 @@ namespace Velbenix
         private void frmColorPickArea_KeyUp (object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape) {
-                P.Close ();
+                parentForm.Close ();
             }
             if (e.KeyCode == Keys.C && e.Control) {
                 copyColorToClipboard ();
@@ -139,14 +139,14 @@ namespace Velbenix
                 sel_color = fixed_color_value;
             }
 
-            // A clipboard error leaves P open, so the colour can be copied again.
+            // A clipboard error leaves the overlay open, so the colour can be copied again.
             try {
                 Clipboard.SetText (getColorInHex ());
             } catch {
                 return;
             }
 
-            this.P.Close ();
+            this.parentForm.Close ();
         }
     }
 }

@@ -337,7 +337,7 @@ namespace Velbenix
             frmScreenshot scrDisplayArea = new frmScreenshot();
             scrDisplayArea.captureMode = captureMode;
             scrDisplayArea.Mode = Mode;
-            scrDisplayArea.P = this;
+            scrDisplayArea.parentForm = this;
             scrDisplayArea.setSize(
                 new System.Drawing.Rectangle(0, 0, r.Width, r.Height));
 

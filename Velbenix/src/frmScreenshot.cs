@@ -28,7 +28,7 @@ namespace Velbenix
 
         public bool AdvancedMode = false;
         public CaptureMode captureMode;
-        public frmMain P;
+        public frmMain parentForm;
         private Bitmap screenshot;
         /// <summary>
         /// A zero key in wincap_MouseOverHwnd means no entry from this queue has been matched yet.
@@ -512,8 +512,8 @@ namespace Velbenix
 
             // for any clipper mode, we need to let the main window know we are out
             // so buttons can be change to correct state
-            if (P != null)
-                P.removeFromOpenTools(Mode);
+            if (parentForm != null)
+                parentForm.removeFromOpenTools(Mode);
         }
 
         private void frmScreenshot_Shown(object sender, EventArgs e)
@@ -554,7 +554,7 @@ namespace Velbenix
 
                 // Update property of frmZoomArea with reference
                 // to this form   
-                zoomArea.P = this;
+                zoomArea.parentForm = this;
 
                 // Show the zoom area
                 zoomArea.Show(this);
@@ -588,7 +588,7 @@ namespace Velbenix
 
                 // Update property of frmColorPickArea with reference
                 // to this form   
-                colorPickArea.P = this;
+                colorPickArea.parentForm = this;
 
                 // Show the color pick area
                 colorPickArea.Show(this);

@@ -7,7 +7,7 @@ namespace Velbenix
 {
     public partial class frmZoomArea : Form
     {
-        public frmScreenshot P;
+        public frmScreenshot parentForm;
 
         // The square under the cursor, filled by the overlay; Paint stretches it over the window.
         public Bitmap zoomResult;
@@ -37,7 +37,7 @@ namespace Velbenix
         {
             SelectionStarted = false;
             this.Opacity = 1.0;
-            P.Focus ();
+            parentForm.Focus ();
             // Inside the overlay's ShowDialog, Mono hands a click on the button to this form.
             if (btnCopyToClipboard.Bounds.Contains (e.Location))
                 btnCopyToClipboard.PerformClick ();
@@ -45,7 +45,7 @@ namespace Velbenix
         private void frmZoomArea_KeyUp (object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape) {
-                P.Close ();
+                parentForm.Close ();
             }
             if (e.KeyCode == Keys.C && e.Control) {
                 copyImageToClipboard ();
@@ -104,14 +104,14 @@ namespace Velbenix
             drawZoom (g);
             g.Dispose ();
 
-            // A clipboard error leaves P open, so the picture can be copied again.
+            // A clipboard error leaves the overlay open, so the picture can be copied again.
             try {
                 Clipboard.SetImage (image);
             } catch {
                 return;
             }
 
-            this.P.Close ();
+            this.parentForm.Close ();
         }
     }
 }

@@ -283,7 +283,7 @@ namespace Velbenix.Tests
                 Run(ui => ui
                     .When<frmZoomArea>(z =>
                     {
-                        frmScreenshot f = z.P;
+                        frmScreenshot f = z.parentForm;
                         Mouse(f, "MouseMove", 300, 300);
                         HostTests.Field<PictureBox>(f, "screen").Refresh();
                         square = z.zoomResult.Size;
@@ -319,7 +319,7 @@ namespace Velbenix.Tests
             using (Solid(new Rectangle(500, 300, 80, 80), Color.FromArgb(0x12, 0x34, 0x56)))
                 Run(ui => ui.When<frmColorPickArea>(c =>
                 {
-                    frmScreenshot f = c.P;
+                    frmScreenshot f = c.parentForm;
                     Mouse(f, "MouseDown", 540, 340);
                     Mouse(f, "MouseUp", 540, 340);
                     Mouse(f, "MouseMove", 5, 700);
