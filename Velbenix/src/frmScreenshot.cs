@@ -782,7 +782,7 @@ namespace Velbenix
                             string sCoords = ptMouseCoords.X.ToString() + " x " + ptMouseCoords.Y.ToString();
                             Font fnt = new Font(FontFamily.GenericSansSerif, 7);
                             SolidBrush bckgroundColor = new SolidBrush(Color.FromArgb(220, 255, 255, 223));
-                            GraphicsPath tipBackground = RoundedRectangle.Create2(
+                            GraphicsPath tipBackground = RoundedRectangle.Create(
                                 ptMouseCoords.X + 7,
                                 ptMouseCoords.Y + 7,
                                 TextRenderer.MeasureText(sCoords, fnt).Width - 10,
@@ -872,7 +872,7 @@ namespace Velbenix
                     int xCoord = scaleIt.X + scaleIt.Width / 2 - measurement / 2;
 
                     var background = new SolidBrush(Color.FromArgb(220, 255, 255, 255));
-                    GraphicsPath backgroundTip = RoundedRectangle.Create2(
+                    GraphicsPath backgroundTip = RoundedRectangle.Create(
                         xCoord,
                         scaleIt.Y - 17,
                         TextRenderer.MeasureText(sWidthMeasure, sizingTextFont).Width - 2,
@@ -889,7 +889,7 @@ namespace Velbenix
                     measurement = TextRenderer.MeasureText(sWidthMeasure, sizingTextFont).Height;
                     // xCoord is reused here as the vertical position of the height label.
                     xCoord = scaleIt.Y + scaleIt.Height / 2 - measurement / 2;
-                    backgroundTip = RoundedRectangle.Create2(
+                    backgroundTip = RoundedRectangle.Create(
                         scaleIt.X - TextRenderer.MeasureText(sWidthMeasure, sizingTextFont).Width + 4,
                         xCoord,
                         TextRenderer.MeasureText(sWidthMeasure, sizingTextFont).Width - 2,

@@ -7,7 +7,7 @@ namespace Velbenix.Drawing
         /// <summary>
         /// The outline of the rectangle x, y, width, height with each corner rounded by radius.
         /// </summary>
-        public static GraphicsPath Create2(int x, int y, int width, int height, int radius)
+        public static GraphicsPath Create(int x, int y, int width, int height, int radius)
         {
             int d = radius * 2;
             GraphicsPath path = new GraphicsPath();
