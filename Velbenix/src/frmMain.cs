@@ -81,7 +81,7 @@ namespace Velbenix
         private System.Windows.Forms.SaveFileDialog saveFile;
         private System.Windows.Forms.FolderBrowserDialog folderBrowse;
         private System.Windows.Forms.ToolStripMenuItem magnifyAreaToolStripMenuItem;
-        private System.Windows.Forms.ToolStripSeparator loremIpsumGenerator;
+        private System.Windows.Forms.ToolStripSeparator toolStripMenuItem5;
         private System.Windows.Forms.ToolStripMenuItem pickColorToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem sizeToolToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem rulerToolToolStripMenuItem;
@@ -883,7 +883,7 @@ namespace Velbenix
             catch { }
         }
 
-        private void startScreenClippingToolStripMenuItem_Click_1(object sender, EventArgs e)
+        private void createScreenClippingToolStripMenuItem_Click(object sender, EventArgs e)
         {
             makeClipping(true, CaptureMode.Region);
         }
@@ -1172,7 +1172,7 @@ namespace Velbenix
             this.pickColorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripSeparator();
             this.magnifyAreaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.loremIpsumGenerator = new System.Windows.Forms.ToolStripSeparator();
+            this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripSeparator();
             this.captureToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.createScreenClippingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.captureWindowToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -1213,7 +1213,7 @@ namespace Velbenix
             this.pickColorToolStripMenuItem,
             this.toolStripMenuItem3,
             this.magnifyAreaToolStripMenuItem,
-            this.loremIpsumGenerator,
+            this.toolStripMenuItem5,
             this.captureToolStripMenuItem,
             this.quickAccessToolbarToolStripMenuItem,
             this.toolStripMenuItem2,
@@ -1312,10 +1312,10 @@ namespace Velbenix
             this.magnifyAreaToolStripMenuItem.Text = "M&agnify Area";
             this.magnifyAreaToolStripMenuItem.Click += new System.EventHandler(this.magnifyAreaToolStripMenuItem_Click);
             // 
-            // loremIpsumGenerator
+            // toolStripMenuItem5
             // 
-            this.loremIpsumGenerator.Name = "loremIpsumGenerator";
-            this.loremIpsumGenerator.Size = new System.Drawing.Size(282, 6);
+            this.toolStripMenuItem5.Name = "toolStripMenuItem5";
+            this.toolStripMenuItem5.Size = new System.Drawing.Size(282, 6);
             // 
             // captureToolStripMenuItem
             // 
@@ -1337,7 +1337,7 @@ namespace Velbenix
             this.createScreenClippingToolStripMenuItem.ShortcutKeyDisplayString = "(Win+C)";
             this.createScreenClippingToolStripMenuItem.Size = new System.Drawing.Size(242, 22);
             this.createScreenClippingToolStripMenuItem.Text = "&Create Screen Clipping";
-            this.createScreenClippingToolStripMenuItem.Click += new System.EventHandler(this.startScreenClippingToolStripMenuItem_Click_1);
+            this.createScreenClippingToolStripMenuItem.Click += new System.EventHandler(this.createScreenClippingToolStripMenuItem_Click);
             // 
             // captureWindowToolStripMenuItem
             // 
