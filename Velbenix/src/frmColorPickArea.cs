@@ -7,13 +7,13 @@ namespace Velbenix
     public partial class frmColorPickArea : Form
     {
         Color sel_color = Color.White;
-        Color fixed_color_value = Color.White;
+        Color fixed_color = Color.White;
 
         public frmScreenshot parentForm;
 
         bool SelectionStarted;
         Point ptStart;
-        bool fixed_color;
+        bool has_fixed_color;
 
         public frmColorPickArea ()
         {
@@ -68,11 +68,11 @@ namespace Velbenix
         }
 
         public Color fixedColor {
-            get { return fixed_color_value; }
+            get { return fixed_color; }
             set {
-                fixed_color_value = value;
-                // Nothing in this class clears fixed_color once it is set.
-                fixed_color = true;
+                fixed_color = value;
+                // Nothing in this class clears has_fixed_color once it is set.
+                has_fixed_color = true;
                 this.Invalidate ();
             }
         }
@@ -108,11 +108,11 @@ namespace Velbenix
             Pen border = new Pen (Color.FromArgb (100, 0, 0, 0), 1);
             e.Graphics.DrawRectangle (border, new Rectangle (0, 0, this.Width - 1, this.Height - 1));
 
-            if (fixed_color) {
+            if (has_fixed_color) {
                 swatch.Color = fixedColor;
                 e.Graphics.FillRectangle (swatch, new Rectangle (this.Width - 110, 10, 100, 50));
                 e.Graphics.DrawRectangle (Pens.White, new Rectangle (this.Width - 110, 10, 100, 50));
-                string fixedColorHex = String.Format ("#{0:X2}{1:X2}{2:X2}", fixed_color_value.R, fixed_color_value.G, fixed_color_value.B);
+                string fixedColorHex = String.Format ("#{0:X2}{1:X2}{2:X2}", fixed_color.R, fixed_color.G, fixed_color.B);
 
                 e.Graphics.DrawString (fixedColorHex, hexFont, drawBrush, new PointF (this.Width - 95, rectBottom.Top + 7));
             }
@@ -133,10 +133,10 @@ namespace Velbenix
 
         public void copyColorToClipboard ()
         {
-            if (fixed_color) {
+            if (has_fixed_color) {
                 // With a comparison colour set, the fixed colour is copied instead, and sel_color
                 // is overwritten with it.
-                sel_color = fixed_color_value;
+                sel_color = fixed_color;
             }
 
             // A clipboard error leaves the overlay open, so the colour can be copied again.
