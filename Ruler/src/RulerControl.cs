@@ -295,11 +295,11 @@ namespace Ruler
             SolidBrush brush = new SolidBrush(Color.FromArgb(10, 10, 10));
             if (RulerType == RulerType.Horizontal)
             {
-                e.Graphics.DrawString(string.Format("W: {0:D}", Width.ToString()), font, brush, new Point(5, Height - 12));
+                e.Graphics.DrawString(string.Format("W: {0:D}", Width), font, brush, new Point(5, Height - 12));
             }
             else
             {
-                e.Graphics.DrawString(string.Format("H: {0:D}", Height.ToString()), font, brush, new Point(Width - 29, 10));
+                e.Graphics.DrawString(string.Format("H: {0:D}", Height), font, brush, new Point(Width - 29, 10));
             }
 
             font.Dispose();

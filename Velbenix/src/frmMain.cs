@@ -40,9 +40,9 @@ namespace Velbenix
                 // access to that key the catch leaves the entry and no shortcut is made.
                 string strRegPath = "Software\\Microsoft\\Windows\\CurrentVersion\\Run";
                 string fullRegPath = "HKEY_LOCAL_MACHINE\\" + strRegPath;
-                string _tmp = (string)Registry.GetValue(fullRegPath, "Velbenix", "");
+                string runValue = (string)Registry.GetValue(fullRegPath, "Velbenix", "");
 
-                if (_tmp != "")
+                if (runValue != "")
                 {
                     RegistryKey rk = Registry.LocalMachine.OpenSubKey(strRegPath, true);
                     if (rk != null)
@@ -210,9 +210,9 @@ namespace Velbenix
         }
         private void keyboardUnregisterHook()
         {
-            for (int _n = 0; _n < this.sysKeyCounter; _n++)
+            for (int i = 0; i < this.sysKeyCounter; i++)
             {
-                User32.UnregisterHotKey((int)this.Handle, _n);
+                User32.UnregisterHotKey((int)this.Handle, i);
             }
         }
         #endregion
@@ -802,9 +802,9 @@ namespace Velbenix
             {
                 if (this.OwnedForms.Length > 0)
                 {
-                    for (int _q = 0; _q < this.OwnedForms.Length; _q++)
+                    for (int i = 0; i < this.OwnedForms.Length; i++)
                     {
-                        if (this.OwnedForms[_q].GetType().Name == formName)
+                        if (this.OwnedForms[i].GetType().Name == formName)
                             return true;
                     }
                 }
@@ -913,14 +913,14 @@ namespace Velbenix
             // check for concurrency
             // ex: screen clipping must not be opened to concuurrently
             int freeSlotIndex = -1;
-            for (int _n = 0; _n < openTools.Length; _n++)
+            for (int i = 0; i < openTools.Length; i++)
             {
                 // The whole array is scanned before a slot is claimed. A matching entry after a
                 // free slot still rejects the request, so a tool never holds two slots.
-                if (openTools[_n] == tool) return false;
-                else if (freeSlotIndex == -1 && openTools[_n] == ClipperMode.None)
+                if (openTools[i] == tool) return false;
+                else if (freeSlotIndex == -1 && openTools[i] == ClipperMode.None)
                 {
-                    freeSlotIndex = _n;
+                    freeSlotIndex = i;
                 }
             }
 
@@ -933,11 +933,11 @@ namespace Velbenix
 
         public void removeFromOpenTools(ClipperMode tool)
         {
-            for (int _n = 0; _n < openTools.Length; _n++)
+            for (int i = 0; i < openTools.Length; i++)
             {
-                if (openTools[_n] == tool)
+                if (openTools[i] == tool)
                 {
-                    openTools[_n] = ClipperMode.None;
+                    openTools[i] = ClipperMode.None;
                     break;
                 }
             }
@@ -1004,26 +1004,25 @@ namespace Velbenix
         {
             if (!isFormOpened("frmClippingHistory")) return;
 
-            for (int _q = 0; _q < this.OwnedForms.Length; _q++)
+            for (int i = 0; i < this.OwnedForms.Length; i++)
             {
-                if(this.OwnedForms[_q].GetType().Name == "frmClippingHistory")
+                if(this.OwnedForms[i].GetType().Name == "frmClippingHistory")
                 {
-                    int CHFormHandler;
-                    int ForegroundHandler;
+                    int CHFormHandle;
+                    int ForegroundHandle;
 
-                    IntPtr fHandle = frmMain.GetForegroundWindow();
-                    ForegroundHandler = fHandle.ToInt32();
+                    ForegroundHandle = GetForegroundWindow().ToInt32();
 
-                    ((frmClippingHistory)this.OwnedForms[_q]).updateLimitExceeded = LimitExceeded;
+                    ((frmClippingHistory)this.OwnedForms[i]).updateLimitExceeded = LimitExceeded;
 
-                    CHFormHandler = ((frmClippingHistory)this.OwnedForms[_q]).Handle.ToInt32();
-                    if (CHFormHandler == ForegroundHandler)
+                    CHFormHandle = ((frmClippingHistory)this.OwnedForms[i]).Handle.ToInt32();
+                    if (CHFormHandle == ForegroundHandle)
                     {
-                        ((frmClippingHistory)this.OwnedForms[_q]).loadHistory();
+                        ((frmClippingHistory)this.OwnedForms[i]).loadHistory();
                     }
                     else
                     {
-                        ((frmClippingHistory)this.OwnedForms[_q]).updateOnActivate = true;
+                        ((frmClippingHistory)this.OwnedForms[i]).updateOnActivate = true;
                     }
                     break;
                 }

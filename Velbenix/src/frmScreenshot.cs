@@ -1,5 +1,3 @@
-#region
-
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,8 +10,6 @@ using Cursor = System.Windows.Forms.Cursor;
 using Pen = System.Drawing.Pen;
 using Rectangle = System.Drawing.Rectangle;
 using Ruler;
-
-#endregion
 
 namespace Velbenix
 {
@@ -70,7 +66,7 @@ namespace Velbenix
                 // Size tools read from this copy.
                 if (Mode != ClipperMode.Normal)
                 {
-                    screenshot = (new Bitmap(value));
+                    screenshot = new Bitmap(value);
                 }
             }
         }

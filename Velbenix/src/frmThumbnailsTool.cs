@@ -439,13 +439,13 @@ namespace Velbenix
             if (!isHorizontal)
             {
                 // Floor can reach zero for very thin sources: 1000x1 into 100x100 gives 100x0.
-                Height = System.Math.Floor(Height / (Width / (decimal)maxWidth));
-                Width = (decimal)maxWidth;
+                Height = System.Math.Floor(Height / (Width / maxWidth));
+                Width = maxWidth;
             }
             else
             {
-                Width = System.Math.Floor(Width / (Height / (decimal)maxHeight));
-                Height = (decimal)maxHeight;
+                Width = System.Math.Floor(Width / (Height / maxHeight));
+                Height = maxHeight;
             }
 
             // Fitting one side can leave the other side still too large, so the result is fitted

@@ -46,7 +46,7 @@ namespace Velbenix
                         thumbView.Items[value].Selected = true;
                     }
                     // Line breaks in the item text become " - " in the window title.
-                    this.Text = thumbView.Items[thumbView.SelectedIndices[0]].Text.ToString().Replace("\n", " - ");
+                    this.Text = thumbView.Items[thumbView.SelectedIndices[0]].Text.Replace("\n", " - ");
                     this.RedrawImage();
                 }
             }
@@ -94,7 +94,7 @@ namespace Velbenix
         private void frmViewPicture_Shown(object sender, EventArgs e)
         {
             RedrawImage();
-            this.Text = thumbView.Items[thumbView.SelectedIndices[0]].Text.ToString().Replace("\n", " - ");
+            this.Text = thumbView.Items[thumbView.SelectedIndices[0]].Text.Replace("\n", " - ");
         }
 
         private void btnNext_Click(object sender, EventArgs e)
